@@ -11,7 +11,7 @@ namespace UpdateGenerator
             {
                 Console.WriteLine("Starting updating database.....");
                 ExecuteQueries eqBWLog = new ExecuteQueries();
-                string strSQL = "SELECT MAX(BW_LOG_ID) FROM BW_LOG_TABLE";
+                string strSQL = "SELECT COALESCE(MAX(BW_LOG_ID), 0) FROM BW_LOG_TABLE";
                 Console.WriteLine("Fetching BW table.....");
                 int iMaxID = Convert.ToInt32(eqBWLog.FillDataSet(strSQL).Tables[0].Rows[0][0].ToString()) + 1;
                 Console.WriteLine("Updating Bandwidth table");
@@ -19,7 +19,7 @@ namespace UpdateGenerator
                 eqBWLog.ExecuteScalarQuery(strSQL);
 
                 Console.WriteLine("Fetching URL table..");
-                strSQL = "SELECT MAX(URL_LOG_ID) FROM URL_LOG_TABLE ";
+                strSQL = "SELECT COALESCE(MAX(URL_LOG_ID), 0) FROM URL_LOG_TABLE ";
                 iMaxID = Convert.ToInt32(eqBWLog.FillDataSet(strSQL).Tables[0].Rows[0][0].ToString()) + 1;
                 Console.WriteLine("Updating URL table");
                 strSQL = "SET GENERATOR URL_LOG_ID_GEN TO " + iMaxID;
