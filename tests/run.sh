@@ -3,7 +3,7 @@
 export ISC_USER ISC_PASSWORD
 DB=localhost:/tmp/updategenerator$$.fdb
 export CW_CONNECTION="database=$DB;user=$ISC_USER;password=$ISC_PASSWORD"
-P=0
+PASSED=0
 sql() { echo "$1" | isql-fb -q $DB; }
 check()
 {
@@ -11,10 +11,10 @@ check()
     GENS=$(sql 'SET LIST ON;SELECT GEN_ID(BW_LOG_ID_GEN,0) B,GEN_ID(URL_LOG_ID_GEN,0) U FROM RDB$DATABASE;')
     if echo "$OUT" | grep -q "$1" && [ "$(echo $GENS)" = "$2" ]
     then
-        P=$((P+1))
+        PASSED=$((PASSED+1))
     else
         echo "$OUT" "$GENS"
-        echo "$P passed, 1 failed"
+        echo "$PASSED passed, 1 failed"
         exit 1
     fi
 }
@@ -23,4 +23,4 @@ sql 'CREATE TABLE BW_LOG_TABLE(BW_LOG_ID INT);CREATE TABLE URL_LOG_TABLE(URL_LOG
 check 'Updating URL table' 'B 1 U 1'
 sql 'INSERT INTO BW_LOG_TABLE VALUES(3);INSERT INTO BW_LOG_TABLE VALUES(7);INSERT INTO URL_LOG_TABLE VALUES(12);INSERT INTO URL_LOG_TABLE VALUES(4);'
 check 'Updating URL table' 'B 8 U 13'
-echo "$P passed, 0 failed"
+echo "$PASSED passed, 0 failed"
